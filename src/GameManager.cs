@@ -48,7 +48,8 @@ public class GameManager : MonoBehaviour
     public static int score = 0;
 
     /// <summary>
-    /// Teki_controller adds one here for each enemy destroyed; every wave change resets it to zero.
+    /// Teki_controller adds one here for each enemy destroyed; every new game and every wave change
+    /// resets it to zero.
     /// </summary>
     public static int defeatCount = 0;
 
@@ -57,8 +58,10 @@ public class GameManager : MonoBehaviour
     void Start()
     {
         displayTime = gameTime;
-        // The score is static, so it is reset here or it would carry over from the last game.
+        // The score and the kill count are static, so they are reset here or they would carry over
+        // from the last game.
         score = 0;
+        defeatCount = 0;
     }
 
     // Update is called once per frame
