@@ -36,7 +36,7 @@ namespace UnityEngine
             Object.doomed.Clear();
         }
 
-        static IEnumerable<GameObject> Active() => SceneManager.objects.Where(o => o.activeSelf).ToList();
+        static IEnumerable<GameObject> Active() => SceneManager.objects.Where(o => o.activeSelf);
 
         static void Triggers()
         {
@@ -66,7 +66,7 @@ namespace UnityEngine
 
         static void Touch(GameObject obj, Collider2D other)
         {
-            foreach (var script in obj.components.OfType<MonoBehaviour>().ToList())
+            foreach (var script in obj.components.OfType<MonoBehaviour>())
             {
                 Call(script, "OnTriggerEnter2D", other);
             }
