@@ -19,7 +19,7 @@ public class Tama_co2 : MonoBehaviour
     {
 
 
-        if (this.gameObject.transform.position.y > 0)
+        if (jiki != null && this.gameObject.transform.position.y > 0)
         {
             Vector3 temp2 = jiki.transform.position;
 
@@ -30,7 +30,7 @@ public class Tama_co2 : MonoBehaviour
         {
             transform.Translate(0f, -0.3f, 0f);
         }
-        // The null check comes after jiki has already been used above it.
+        // Once the player is gone the bullet no longer homes and is removed here.
         if (transform.position.y < -10 || transform.position.y > 7 || jiki == null)
         {
             Destroy(this.gameObject);

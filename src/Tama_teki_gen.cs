@@ -27,8 +27,8 @@ public class Tama_teki_gen : MonoBehaviour
         // every enemy on screen fires together.
         if (co >= 60 && teki != null && teki2 != null && teki3 != null)
         {
-            // jiki is read here, so this throws if the player object is gone.
-            Vector3 temp = jiki.transform.position;
+            // jiki is read only while the player object is still there.
+            Vector3 temp = jiki != null ? jiki.transform.position : transform.position;
             for (int i = 0; i < teki.Length; i++)
             {
                 if (teki[i] != null)
