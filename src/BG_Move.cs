@@ -18,9 +18,7 @@ public class BG_Move : MonoBehaviour
         // repeats with no end.
         if (transform.position.y <= -11f)
         {
-            float y = 11f;
-
-            gameObject.transform.position = new Vector3(0.0f, y, 0f);
+            gameObject.transform.position = new Vector3(0.0f, 11f, 0f);
         }
     }
 }

@@ -21,8 +21,6 @@ public class Tama_co2 : MonoBehaviour
 
         if (jiki != null && this.gameObject.transform.position.y > 0)
         {
-            Vector3 temp2 = jiki.transform.position;
-
             // The bullet moves at most 0.05 units toward the player each frame.
             transform.position = Vector3.MoveTowards(this.gameObject.transform.position, jiki.transform.position, 0.05f);
         }

@@ -27,7 +27,7 @@ public class Tama_jiki_gen : MonoBehaviour
             if (this.delta > this.span)
             {
                 this.delta = 0;
-                GameObject clone_obj = Instantiate(this.tama_jiki_pre) as GameObject;
+                GameObject clone_obj = Instantiate(this.tama_jiki_pre);
                 float x = jiki.transform.position.x;
                 float y = jiki.transform.position.y;
                 clone_obj.transform.position = new Vector3(x, y, 0f);

@@ -27,8 +27,6 @@ public class Tama_teki_gen : MonoBehaviour
         // every enemy on screen fires together.
         if (co >= 60 && teki != null && teki2 != null && teki3 != null)
         {
-            // jiki is read only while the player object is still there.
-            Vector3 temp = jiki != null ? jiki.transform.position : transform.position;
             for (int i = 0; i < teki.Length; i++)
             {
                 if (teki[i] != null)
@@ -36,7 +34,7 @@ public class Tama_teki_gen : MonoBehaviour
                     // co is reset only when some enemy fired. With no enemies it stays at 60 or
                     // more, so the next spawn fires at once.
                     co = 0;
-                    GameObject pre = Instantiate(this.tama_teki_pre) as GameObject;
+                    GameObject pre = Instantiate(this.tama_teki_pre);
                     float x = teki[i].transform.position.x;
                     float y = teki[i].transform.position.y;
 
@@ -50,7 +48,7 @@ public class Tama_teki_gen : MonoBehaviour
                 if (teki2[i] != null)
                 {
                     co = 0;
-                    GameObject pre = Instantiate(this.tama_teki_pre2) as GameObject;
+                    GameObject pre = Instantiate(this.tama_teki_pre2);
                     float x = teki2[i].transform.position.x;
                     float y = teki2[i].transform.position.y;
 
@@ -62,7 +60,7 @@ public class Tama_teki_gen : MonoBehaviour
                 if (this.teki3[i] != null)
                 {
                     co = 0;
-                    GameObject pre = Instantiate(this.tama_teki_pre3) as GameObject;
+                    GameObject pre = Instantiate(this.tama_teki_pre3);
                     float x = teki3[i].transform.position.x;
                     float y = teki3[i].transform.position.y;
 
