@@ -18,7 +18,7 @@ public class Randome : MonoBehaviour
     /// <summary>
     /// Returns a random value from 0 to 1 and also keeps it in the random field.
     /// </summary>
-    float RRRRRR() {
+    float GetRandomValue() {
         random = Random.value;
         return random;
     }
