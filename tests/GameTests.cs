@@ -8,10 +8,10 @@ using Xunit;
 
 /// <summary>
 /// Each test loads a scene as play/ builds it, holds keys or presses the scripts' buttons, runs
-/// frames through the stand-in and reads what the scripts did. One test a job of
-/// ../shared/JOBS.md, then the rules the jobs rest on.
+/// frames through the stand-in and reads what the scripts did. One test for each thing the game
+/// does, then the rules those rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     static void Load(string scene)
     {
